@@ -1,0 +1,25 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
+using Microsoft.Xna.Framework.Media;
+using Microsoft.Xna.Framework.Storage;
+
+namespace SaveAmerica
+{
+    /// <summary>
+    /// Empty placeholder with no state or behavior.
+    /// </summary>
+    class EndingHandler
+    {
+       
+        public EndingHandler()
+        {
+           
+        }
+
+       
+    }//ending
+}
