@@ -71,6 +71,14 @@ namespace SaveAmerica
         public List<Vector2> ChopperRoute;
         public Vector2 ChopperExitWaypoint = new Vector2(0, 0);
 
+        public Country(bool achievementUnlocked, bool achProg, bool schmoozed, int achProgress)
+        {
+            this.achievementUnlocked = achievementUnlocked;
+            this.achProg = achProg;
+            this.schmoozed = schmoozed;
+            this.achProgress = achProgress;
+        }
+
         public Country(int likeamerica, int fearamerica, int population, double hungermult, double firstaidmult, double securitymult, double worldanger, string name, Vector2 eventLoc)
         {
             LikeAmericaBase = likeamerica;

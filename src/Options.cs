@@ -4,7 +4,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 
-using SaveAmerica.MenuX;
 
 namespace SaveAmerica
 {
@@ -22,7 +21,7 @@ namespace SaveAmerica
         {
             menuEntries = new List<string>();
 
-            thisScreen = MenuX.MenuHandler.Screen.Options;
+            thisScreen = MenuHandler.Screen.Options;
         }
 
         public override void LoadContent()
@@ -48,7 +47,7 @@ namespace SaveAmerica
             if (TimeSinceStarted >= 151)
             {
                 CurrentGameInfo.ChangeGameState = CurrentGameInfo.GameState.GameMap;
-                NewScreen = MenuX.MenuHandler.Screen.MainMenu;
+                NewScreen = MenuHandler.Screen.MainMenu;
                 TimeSinceStarted = 0;
                 MoviePlayed = false;
             }
@@ -59,7 +58,7 @@ namespace SaveAmerica
             {
                 Game1.moviePlayer.videoPlayer.Stop();
                 CurrentGameInfo.ChangeGameState = CurrentGameInfo.GameState.GameMap;
-                NewScreen = MenuX.MenuHandler.Screen.MainMenu;
+                NewScreen = MenuHandler.Screen.MainMenu;
                 TimeSinceStarted = 0;
                 MoviePlayed = false;
             }

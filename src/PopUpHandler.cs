@@ -143,7 +143,7 @@ namespace SaveAmerica
             Game1.drawTool.spriteBatch.Begin();
             // This draws the overlay first, inside the same batch, so the menu content is drawn
             // over it.
-            Game1.drawTool.spriteBatch.Draw(Background, Camera.Transform(Camera.ViewPort), FadedBlackColor);
+            Game1.drawTool.spriteBatch.Draw(Background, Camera.Transform(Camera.ViewPort, null), FadedBlackColor);
             switch (CurrentGameInfo.WhichPopUpMenu)
             {
                 case CurrentGameInfo.PopUpMenu.AreYouSure:

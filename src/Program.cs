@@ -10,6 +10,7 @@ namespace SaveAmerica
             // Disposing the game on exit releases its graphics and audio resources.
             using (Game1 game = new Game1())
             {
+                VirtualGamePad.Start(game);
                 game.Run();
             }
         }
