@@ -444,7 +444,7 @@ namespace SaveAmerica
             {
                 MediaPlayer.Play(Game1.Loader.Content.Load<Song>(TutorialAudio[TutorialAudioIndex - 1]));
             }
-            if (TutorialAudioIndex != 0 && Game1.Input[CurrentGameInfo.PlayerIndex].IsNewButtonPress(Buttons.RightShoulder) &&
+            if (TutorialAudioIndex != 0 && TutorialAudioIndex < 14 && Game1.Input[CurrentGameInfo.PlayerIndex].IsNewButtonPress(Buttons.RightShoulder) &&
                 MediaPlayer.State == MediaState.Stopped)
             {
                 

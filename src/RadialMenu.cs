@@ -62,7 +62,8 @@ namespace SaveAmerica
         {
             // This counter goes up on every call, whether or not the menu is open.
             CurrentGameInfo.ChopperUpdatesToAdd++;
-            if (Game1.Input[CurrentGameInfo.PlayerIndex].IsNewButtonPress(Buttons.RightTrigger))
+            // A trigger already held as the map opens rolls the menu out too.
+            if (Game1.Input[CurrentGameInfo.PlayerIndex].IsNewButtonPress(Buttons.RightTrigger) || play.Animation == null)
             {
                 play.PlayAnimation(radmenuRollOut);
                 Random random = new Random();

@@ -67,8 +67,9 @@ namespace SaveAmerica
             Vector2 right = RightStick + Direction(keys, Keys.J, Keys.L, Keys.K, Keys.I);
             SetAxis(0, left.X); SetAxis(1, -left.Y);
             SetAxis(2, right.X); SetAxis(3, -right.Y);
-            SetAxis(4, keys.IsKeyDown(Keys.Z) ? 1 : LeftTrigger);
-            SetAxis(5, keys.IsKeyDown(Keys.C) ? 1 : RightTrigger);
+            // SDL reads a trigger's whole axis range as released (-1) to pulled (1).
+            SetAxis(4, (keys.IsKeyDown(Keys.Z) ? 1 : LeftTrigger) * 2 - 1);
+            SetAxis(5, (keys.IsKeyDown(Keys.C) ? 1 : RightTrigger) * 2 - 1);
             base.Update(gameTime);
         }
 
@@ -80,7 +81,8 @@ namespace SaveAmerica
 
         private void SetAxis(int axis, float value)
         {
-            SDL_JoystickSetVirtualAxis(joystick, axis, (short)(MathHelper.Clamp(value, -1, 1) * short.MaxValue));
+            value = MathHelper.Clamp(value, -1, 1);
+            SDL_JoystickSetVirtualAxis(joystick, axis, (short)(value < 0 ? value * -short.MinValue : value * short.MaxValue));
         }
     }
 }
