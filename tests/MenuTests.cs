@@ -96,6 +96,56 @@ namespace SaveAmerica.Tests
             }
         }
 
+        private static int Clip(Play play) => Play.Field<int>(play.Map, "TutorialAudioIndex");
+
+        /// <summary>Presses RB once the playing clip has ended.</summary>
+        private static IEnumerable NextClip(Play play)
+        {
+            foreach (object f in Play.Until(() => MediaPlayer.State == MediaState.Stopped, 600, "the clip's end")) yield return f;
+            foreach (object f in play.Press(Buttons.RightShoulder)) yield return f;
+        }
+
+        [Fact]
+        public void J5_TutorialPlaysItsClipsInTurnAndReturnsToTheMenu()
+        {
+            Play.Run(Script);
+
+            static IEnumerable Script(Play play)
+            {
+                foreach (object f in ToMainMenu(play)) yield return f;
+                foreach (object f in play.Press(Buttons.A)) yield return f;
+                Assert.True(CurrentGameInfo.Tutorial);
+                foreach (object f in Play.Until(() => CurrentGameInfo.CurrentGameState == CurrentGameInfo.GameState.GameMap && Clip(play) == 1, 600, "the first clip")) yield return f;
+                foreach (object f in Play.Until(() => MediaPlayer.State == MediaState.Stopped, 600, "the clip's end")) yield return f;
+                foreach (object f in play.Press(Buttons.LeftShoulder)) yield return f;
+                Assert.Equal(MediaState.Playing, MediaPlayer.State);
+                Assert.Equal(1, Clip(play));
+                while (Clip(play) < 14)
+                    foreach (object f in NextClip(play)) yield return f;
+                // RB after the last clip has started stays on it.
+                foreach (object f in NextClip(play)) yield return f;
+                Assert.Equal(14, Clip(play));
+                foreach (object f in Play.Until(() => CurrentGameInfo.CurrentGameState == CurrentGameInfo.GameState.Menu, 900, "the menu")) yield return f;
+                Assert.False(CurrentGameInfo.Tutorial);
+            }
+        }
+
+        [Fact]
+        public void BackQuitsTheTutorial()
+        {
+            Play.Run(Script);
+
+            static IEnumerable Script(Play play)
+            {
+                foreach (object f in ToMainMenu(play)) yield return f;
+                foreach (object f in play.Press(Buttons.A)) yield return f;
+                foreach (object f in Play.Until(() => CurrentGameInfo.CurrentGameState == CurrentGameInfo.GameState.GameMap && Clip(play) == 1, 600, "the first clip")) yield return f;
+                foreach (object f in play.Press(Buttons.Back)) yield return f;
+                foreach (object f in Play.Until(() => CurrentGameInfo.CurrentGameState == CurrentGameInfo.GameState.Menu, 120, "the menu")) yield return f;
+                Assert.False(CurrentGameInfo.Tutorial);
+            }
+        }
+
         [Fact]
         public void J6_BriefingPlaysAndStartSkipsItOnlyAfterThreeSeconds()
         {
