@@ -68,8 +68,8 @@ namespace SaveAmerica
             SetAxis(0, left.X); SetAxis(1, -left.Y);
             SetAxis(2, right.X); SetAxis(3, -right.Y);
             // SDL reads a trigger's whole axis range as released (-1) to pulled (1).
-            SetAxis(4, (keys.IsKeyDown(Keys.Z) ? 1 : LeftTrigger) * 2 - 1);
-            SetAxis(5, (keys.IsKeyDown(Keys.C) ? 1 : RightTrigger) * 2 - 1);
+            SetAxis(4, (keys.IsKeyDown(Keys.Z) || Held.Contains(Buttons.LeftTrigger) ? 1 : LeftTrigger) * 2 - 1);
+            SetAxis(5, (keys.IsKeyDown(Keys.C) || Held.Contains(Buttons.RightTrigger) ? 1 : RightTrigger) * 2 - 1);
             base.Update(gameTime);
         }
 

@@ -40,24 +40,30 @@ namespace SaveAmerica.Tests
             CurrentGameInfo.CheckedTrial = false;
             CurrentGameInfo.StorageSelected = true;
             Game1.IsExit = false;
-            using (Game1 game = new Game1())
+            try
             {
-                VirtualGamePad pad = VirtualGamePad.Start(game);
-                game.Components.Add(new Play(game, pad, script));
-                try
+                using (Game1 game = new Game1())
                 {
-                    game.Run();
-                }
-                finally
-                {
-                    MediaPlayer.Stop();
+                    VirtualGamePad pad = VirtualGamePad.Start(game);
+                    game.Components.Add(new Play(game, pad, script));
+                    try
+                    {
+                        game.Run();
+                    }
+                    finally
+                    {
+                        MediaPlayer.Stop();
+                    }
                 }
             }
-            // MonoGame is made for one game a process. It shuts its sound down with the game but
-            // remembers it as started, and it leaves the game's GL context to be deleted by the
-            // next game's loop, after SDL has closed the display: undo both for the next game.
-            typeof(SoundEffect).GetField("_systemState", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, 0);
-            ((IList)typeof(GraphicsDevice).GetField("_disposeContexts", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
+            finally
+            {
+                // MonoGame is made for one game a process. It shuts its sound down with the game
+                // but remembers it as started, and it leaves the game's GL context to be deleted by
+                // the next game's loop, after SDL has closed the display: undo both.
+                typeof(SoundEffect).GetField("_systemState", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, 0);
+                ((IList)typeof(GraphicsDevice).GetField("_disposeContexts", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
+            }
         }
 
         public override void Update(GameTime gameTime)
@@ -82,6 +88,21 @@ namespace SaveAmerica.Tests
             }
         }
 
+        /// <summary>
+        /// Plays on the map until the condition holds, turning off with X the hint that the map
+        /// shows at its 400th update.
+        /// </summary>
+        public IEnumerable Playing(Func<bool> condition, int frames, string what)
+        {
+            for (int i = 0; !condition(); i++)
+            {
+                Assert.True(i < frames, "Timed out waiting for " + what);
+                if (CurrentGameInfo.PopUpState && CurrentGameInfo.WhichPopUpMenu == CurrentGameInfo.PopUpMenu.Hints && CurrentGameInfo.UpdatesSincePopUp > 30)
+                    foreach (object frame in Press(Buttons.X)) yield return frame;
+                yield return null;
+            }
+        }
+
         /// <summary>Presses and releases a button, as a player would.</summary>
         public IEnumerable Press(Buttons button)
         {
@@ -91,27 +112,46 @@ namespace SaveAmerica.Tests
             foreach (object frame in Frames(3)) yield return frame;
         }
 
-        /// <summary>Starts the game on the map, as the briefing hands over to it.</summary>
+        /// <summary>
+        /// Loads the menu (where the game checks for the trial) and goes on to the map, as the
+        /// briefing hands over to it.
+        /// </summary>
         public IEnumerable ToMap()
         {
+            CurrentGameInfo.ChangeGameState = CurrentGameInfo.GameState.Menu;
+            foreach (object f in Until(() => CurrentGameInfo.CurrentGameState == CurrentGameInfo.GameState.Menu, 60, "the menu")) yield return f;
             CurrentGameInfo.ChangeGameState = CurrentGameInfo.GameState.GameMap;
-            return Until(() => CurrentGameInfo.CurrentGameState == CurrentGameInfo.GameState.GameMap && Map != null, 600, "the map");
+            foreach (object f in Until(() => CurrentGameInfo.CurrentGameState == CurrentGameInfo.GameState.GameMap, 60, "the map")) yield return f;
+            foreach (object f in Frames(2)) yield return f;
+        }
+
+        /// <summary>Points at a spot of the map and presses A there.</summary>
+        public IEnumerable PressAt(Vector2 spot, CurrentGameInfo.PointerLocation expected)
+        {
+            foreach (object f in PointAt(spot)) yield return f;
+            Assert.Equal(expected, CurrentGameInfo.pointerLocation);
+            foreach (object f in Press(Buttons.A)) yield return f;
         }
 
         /// <summary>Steers the pointer with the left stick until it stands on the point.</summary>
         public IEnumerable PointAt(Vector2 target)
         {
             Pointer pointer = Field<Pointer>(Map, "pointer");
-            for (int i = 0; Vector2.Distance(pointer.Location, target) > 4; i++)
+            for (int i = 0; !Near(pointer.Location.X, target.X) || !Near(pointer.Location.Y, target.Y); i++)
             {
-                Assert.True(i < 600, "Pointer did not reach " + target);
-                Vector2 step = (target - pointer.Location) / 40f;
-                Pad.LeftStick = new Vector2(MathHelper.Clamp(step.X, -1, 1), -MathHelper.Clamp(step.Y, -1, 1));
+                Assert.True(i < 600, "Pointer did not reach " + target + " from " + pointer.Location);
+                // Past the pad's dead zone, and slower near the point.
+                Pad.LeftStick = new Vector2(Steer(target.X - pointer.Location.X), -Steer(target.Y - pointer.Location.Y));
                 yield return null;
             }
             Pad.LeftStick = Vector2.Zero;
             foreach (object frame in Frames(3)) yield return frame;
         }
+
+        private static bool Near(float a, float b) => System.Math.Abs(a - b) <= 3;
+
+        private static float Steer(float distance) =>
+            System.Math.Abs(distance) <= 2 ? 0 : System.Math.Sign(distance) * MathHelper.Clamp(0.3f + System.Math.Abs(distance) / 40f, 0.3f, 1f);
 
         public GameMapHandler Map { get { return Field<GameMapHandler>(Game1, "gameMapHandler"); } }
 
