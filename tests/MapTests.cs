@@ -15,7 +15,7 @@ namespace SaveAmerica.Tests
             USA = new Vector2(233, 279), Bomb = new Vector2(1103, 117), Invade = new Vector2(1103, 208),
             OilBuy = new Vector2(199, 469), FoodBuy = new Vector2(199, 610), Alaska = new Vector2(190, 148),
             Borrow = new Vector2(316, 69), PayOff = new Vector2(379, 69), AmericaBetter = new Vector2(120, 223),
-            UpgradeMilitary = new Vector2(1193, 158), Achievements = new Vector2(775, 85);
+            MilitaryButton = new Vector2(1193, 158), Achievements = new Vector2(775, 85);
 
         public static Country Nation(Play play, string field) => Play.Field<Country>(play.Map, field);
 
