@@ -58,7 +58,7 @@ namespace SaveAmerica.Tests
                 Pointer pointer = Play.Field<Pointer>(play.Map, "pointer");
                 play.Pad.LeftStick = new Vector2(1, 0);
                 play.Pad.LeftTrigger = 1;
-                foreach (object f in Play.Frames(3)) yield return f;
+                foreach (object f in Play.Until(() => Game1.Input[0].CurrentGamePadState.IsButtonDown(Buttons.LeftTrigger) && Game1.Input[0].CurrentGamePadState.ThumbSticks.Left.X == 1, 30, "the stick")) yield return f;
                 float x = pointer.Location.X;
                 yield return null;
                 Assert.Equal(5, pointer.Location.X - x, 1);
@@ -145,12 +145,12 @@ namespace SaveAmerica.Tests
                 foreach (object f in play.PointAt(Canada)) yield return f;
                 // RT opens the wheel; the stick up and to the right picks Sell Food.
                 play.Pad.RightTrigger = 1;
-                foreach (object f in Play.Frames(3)) yield return f;
                 play.Pad.LeftStick = new Vector2(1, 0.5f);
+                foreach (object f in Play.Until(() => play.Map.RadMenu.IsOut && Game1.Input[0].CurrentGamePadState.ThumbSticks.Left.X > 0.5f, 30, "the wheel")) yield return f;
                 foreach (object f in play.Press(Buttons.A)) yield return f;
                 play.Pad.LeftStick = Vector2.Zero;
                 play.Pad.RightTrigger = 0;
-                foreach (object f in Play.Frames(3)) yield return f;
+                foreach (object f in Play.Until(() => !play.Map.RadMenu.IsOut, 30, "the wheel to close")) yield return f;
                 Assert.Equal(Spot.FoodSell, CurrentGameInfo.CurrentSelection);
                 foreach (object f in play.PressAt(Canada, Spot.Canada)) yield return f;
                 Assert.Equal(CurrentGameInfo.PopUpMenu.Sell, CurrentGameInfo.WhichPopUpMenu);

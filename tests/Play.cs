@@ -39,7 +39,11 @@ namespace SaveAmerica.Tests
             CurrentGameInfo.ProcessSelection = CurrentGameInfo.PointerLocation.None;
             CurrentGameInfo.CheckedTrial = false;
             CurrentGameInfo.StorageSelected = true;
+            CurrentGameInfo.HintsEnabled = true;
             Game1.IsExit = false;
+            // No gear: what a new player has.
+            Game1.Achievements = new PresidentJohnAmericaSave();
+            Game1.UpdateLoadedInformation();
             try
             {
                 using (Game1 game = new Game1())
@@ -103,13 +107,17 @@ namespace SaveAmerica.Tests
             }
         }
 
-        /// <summary>Presses and releases a button, as a player would.</summary>
+        /// <summary>
+        /// Presses and releases a button, as a player would. It is held until the game has read it
+        /// down, and let go until the game has read it up: a slow frame may run several updates
+        /// on one reading of the pad.
+        /// </summary>
         public IEnumerable Press(Buttons button)
         {
             Pad.Held.Add(button);
-            foreach (object frame in Frames(3)) yield return frame;
+            foreach (object frame in Until(() => Game1.Input[0].CurrentGamePadState.IsButtonDown(button), 30, button + " down")) yield return frame;
             Pad.Held.Remove(button);
-            foreach (object frame in Frames(3)) yield return frame;
+            foreach (object frame in Until(() => Game1.Input[0].CurrentGamePadState.IsButtonUp(button), 30, button + " up")) yield return frame;
         }
 
         /// <summary>
@@ -145,7 +153,7 @@ namespace SaveAmerica.Tests
                 yield return null;
             }
             Pad.LeftStick = Vector2.Zero;
-            foreach (object frame in Frames(3)) yield return frame;
+            foreach (object frame in Until(() => Game1.Input[0].CurrentGamePadState.ThumbSticks.Left == Vector2.Zero, 30, "the stick to rest")) yield return frame;
         }
 
         private static bool Near(float a, float b) => System.Math.Abs(a - b) <= 3;
