@@ -110,18 +110,32 @@ namespace SaveAmerica.Tests
                 play.Pad.LeftStick = new Vector2(0.6f, 0);
                 foreach (object f in Play.Frames(30)) yield return f;
                 Assert.True(chopper.MiniGunHeat > 0);
-                // Soldiers, trucks, the plane and the bosses come on while the chopper fights.
-                foreach (object f in Play.Frames(2400)) yield return f;
+                // Soldiers, trucks and the plane come on while the chopper fights.
+                foreach (object f in Play.Frames(1200)) yield return f;
+                // A score of 300 brings the boss tank, and the boss guy jumps out of its wreck.
+                BossTank tank = Play.Field<BossTank>(hunt, "bossTank");
+                BossGuy boss = Play.Field<BossGuy>(hunt, "bossGuy");
+                Set(hunt, "GuysKilled", 300);
+                foreach (object f in Play.Until(() => tank.Engaged, 1200, "the boss tank")) yield return f;
+                // The chopper is kept alive through the boss fight.
+                for (int i = 0; i < 600; i++, chopper.Health = chopper.MaxHealth) yield return null;
+                tank.HitPoints = 0;
+                foreach (object f in Play.Until(() => boss.Engaged, 300, "the boss guy")) yield return f;
+                for (int i = 0; i < 600; i++, chopper.Health = chopper.MaxHealth) yield return null;
                 play.Pad.Held.Remove(Buttons.A);
                 play.Pad.LeftStick = Vector2.Zero;
-                chopper.Health = 0;
+                boss.HitPoints = 0;
                 foreach (object f in Play.Until(() => hunt.gameover, 1200, "the results")) yield return f;
+                Assert.True(chopper.GameWon);
                 int payout = Play.Field<int>(hunt, "GuysKilled") + 2 * Play.Field<int>(hunt, "TrucksKilled") + 3 * Play.Field<int>(hunt, "PlanesKilled") + 100 * Play.Field<int>(hunt, "BossKilled");
                 double money = CurrentGameInfo.Money;
                 foreach (object f in Play.Frames(60)) yield return f;
                 foreach (object f in play.Press(Buttons.A)) yield return f;
-                Assert.False(CurrentGameInfo.PopUpState);
                 Assert.Equal(money + payout, CurrentGameInfo.Money);
+                Assert.True(CurrentGameInfo.BossKilled);
+                // Killing the boss is the goal for the aviators.
+                Assert.Equal(CurrentGameInfo.PopUpMenu.UnlockedGear, CurrentGameInfo.WhichPopUpMenu);
+                Assert.True(CurrentGameInfo.GlassesUnlocked);
             }
         }
 
