@@ -13,7 +13,7 @@ namespace SaveAmerica.Tests
         // Points inside the map's hot spots (HotSpots.cs).
         public static readonly Vector2 Canada = new Vector2(279, 180), Mexico = new Vector2(177, 363),
             USA = new Vector2(233, 279), Bomb = new Vector2(1103, 117), Invade = new Vector2(1103, 208),
-            OilBuy = new Vector2(199, 469), FoodBuy = new Vector2(199, 610), Alaska = new Vector2(190, 148),
+            OilBuy = new Vector2(199, 469), FoodSell = new Vector2(199, 641), Alaska = new Vector2(190, 148),
             Borrow = new Vector2(316, 69), PayOff = new Vector2(379, 69), AmericaBetter = new Vector2(120, 223),
             MilitaryButton = new Vector2(1193, 158), Achievements = new Vector2(775, 85);
 
@@ -160,6 +160,26 @@ namespace SaveAmerica.Tests
                 foreach (object f in play.Press(Buttons.A)) yield return f;
                 Assert.Equal(2, CurrentGameInfo.Food);
                 Assert.Equal(money, CurrentGameInfo.Money);
+            }
+        }
+
+        [Fact]
+        public void XSchmoozesTheBuyer()
+        {
+            Play.Run(Script);
+
+            static IEnumerable Script(Play play)
+            {
+                foreach (object f in play.ToMap()) yield return f;
+                foreach (object f in play.PressAt(FoodSell, Spot.FoodSell)) yield return f;
+                foreach (object f in play.PressAt(Mexico, Spot.Mexico)) yield return f;
+                Assert.Equal(CurrentGameInfo.PopUpMenu.Sell, CurrentGameInfo.WhichPopUpMenu);
+                foreach (object f in play.Press(Buttons.X)) yield return f;
+                foreach (object f in Play.Frames(20)) yield return f;
+                foreach (object f in play.Press(Buttons.X)) yield return f;
+                Assert.True(Nation(play, "Mexico").schmoozed);
+                Assert.Equal(0, CurrentGameInfo.SchmoozeCoolDown);
+                Assert.Equal(1, CurrentGameInfo.ThreatSchmoozeMexico);
             }
         }
 
