@@ -98,6 +98,15 @@ namespace SaveAmerica.Tests
 
         private static int Clip(Play play) => Play.Field<int>(play.Map, "TutorialAudioIndex");
 
+        /// <summary>Chooses the tutorial on the main menu and waits for its first clip.</summary>
+        private static IEnumerable ToTutorial(Play play)
+        {
+            foreach (object f in ToMainMenu(play)) yield return f;
+            foreach (object f in play.Press(Buttons.A)) yield return f;
+            Assert.True(CurrentGameInfo.Tutorial);
+            foreach (object f in Play.Until(() => CurrentGameInfo.CurrentGameState == CurrentGameInfo.GameState.GameMap && Clip(play) == 1, 600, "the first clip")) yield return f;
+        }
+
         /// <summary>Presses RB once the playing clip has ended.</summary>
         private static IEnumerable NextClip(Play play)
         {
@@ -112,10 +121,7 @@ namespace SaveAmerica.Tests
 
             static IEnumerable Script(Play play)
             {
-                foreach (object f in ToMainMenu(play)) yield return f;
-                foreach (object f in play.Press(Buttons.A)) yield return f;
-                Assert.True(CurrentGameInfo.Tutorial);
-                foreach (object f in Play.Until(() => CurrentGameInfo.CurrentGameState == CurrentGameInfo.GameState.GameMap && Clip(play) == 1, 600, "the first clip")) yield return f;
+                foreach (object f in ToTutorial(play)) yield return f;
                 foreach (object f in Play.Until(() => MediaPlayer.State == MediaState.Stopped, 600, "the clip's end")) yield return f;
                 foreach (object f in play.Press(Buttons.LeftShoulder)) yield return f;
                 Assert.Equal(MediaState.Playing, MediaPlayer.State);
@@ -137,9 +143,7 @@ namespace SaveAmerica.Tests
 
             static IEnumerable Script(Play play)
             {
-                foreach (object f in ToMainMenu(play)) yield return f;
-                foreach (object f in play.Press(Buttons.A)) yield return f;
-                foreach (object f in Play.Until(() => CurrentGameInfo.CurrentGameState == CurrentGameInfo.GameState.GameMap && Clip(play) == 1, 600, "the first clip")) yield return f;
+                foreach (object f in ToTutorial(play)) yield return f;
                 foreach (object f in play.Press(Buttons.Back)) yield return f;
                 foreach (object f in Play.Until(() => CurrentGameInfo.CurrentGameState == CurrentGameInfo.GameState.Menu, 120, "the menu")) yield return f;
                 Assert.False(CurrentGameInfo.Tutorial);
