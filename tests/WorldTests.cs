@@ -92,6 +92,7 @@ namespace SaveAmerica.Tests
                 Assert.False(hunt.GameInProgress);
                 foreach (object f in play.Press(Buttons.A)) yield return f;
                 Assert.True(hunt.GameInProgress);
+                Assert.Equal(MediaState.Playing, MediaPlayer.State);
 
                 HuntChopper chopper = Play.Field<HuntChopper>(hunt, "chopper");
                 List<bullet> bullets = Play.Field<List<bullet>>(hunt, "bullets");
