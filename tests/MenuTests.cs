@@ -60,6 +60,14 @@ namespace SaveAmerica.Tests
                 foreach (object f in play.Press(Buttons.DPadDown)) yield return f;
                 foreach (object f in play.Press(Buttons.DPadDown)) yield return f;
                 Assert.Equal(1, Entry(play));
+                // Unlockables opens the gear list over the menu.
+                foreach (object f in play.Press(Buttons.DPadDown)) yield return f;
+                foreach (object f in play.Press(Buttons.A)) yield return f;
+                Assert.True(CurrentGameInfo.PopUpState);
+                Assert.Equal(CurrentGameInfo.PopUpMenu.AchievementList, CurrentGameInfo.WhichPopUpMenu);
+                foreach (object f in play.Press(Buttons.B)) yield return f;
+                Assert.False(CurrentGameInfo.PopUpState);
+                Assert.Equal(MenuHandler.Screen.MainMenu, Menu(play).CurrentScreen);
                 foreach (object f in play.Press(Buttons.B)) yield return f;
                 Assert.Equal(MenuHandler.Screen.Title, Menu(play).CurrentScreen);
             }
