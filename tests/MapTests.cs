@@ -22,6 +22,25 @@ namespace SaveAmerica.Tests
         public static T PopUp<T>(Play play, string field) => Play.Field<T>(play.PopUps, field);
 
         [Fact]
+        public void PricesFollowLikeAndFearAndOnlySchmoozingLetsACountryPayMoreThanItAsks()
+        {
+            CurrentGameInfo.ResetGame();
+            Country country = new Country(0, 0, 3, 1, 1, 1, 1, "Testland", Vector2.Zero);
+            // Liking America raises what the country pays, up to what it asks.
+            country.LikeAmerica = 90;
+            country.Update();
+            Assert.Equal(country.SellOil, country.BuyOil);
+            country.schmoozed = true;
+            country.Update();
+            Assert.True(country.BuyOil > country.SellOil);
+            // Fearing America lowers what it asks.
+            int asks = country.SellOil;
+            country.FearAmerica = 60;
+            country.Update();
+            Assert.True(country.SellOil < asks);
+        }
+
+        [Fact]
         public void J7_PointerMovesAndOpensCountryAndAmericaStats()
         {
             Play.Run(Script);
