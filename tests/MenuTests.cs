@@ -115,6 +115,15 @@ namespace SaveAmerica.Tests
             foreach (object f in Play.Until(() => CurrentGameInfo.CurrentGameState == CurrentGameInfo.GameState.GameMap && Clip(play) == 1, 600, "the first clip")) yield return f;
         }
 
+        /// <summary>Chooses Play Game on the main menu, which opens the briefing.</summary>
+        private static IEnumerable ToBriefing(Play play)
+        {
+            foreach (object f in ToMainMenu(play)) yield return f;
+            foreach (object f in play.Press(Buttons.DPadDown)) yield return f;
+            foreach (object f in play.Press(Buttons.A)) yield return f;
+            Assert.Equal(MenuHandler.Screen.Options, Menu(play).CurrentScreen);
+        }
+
         /// <summary>Presses RB once the playing clip has ended.</summary>
         private static IEnumerable NextClip(Play play)
         {
@@ -165,10 +174,7 @@ namespace SaveAmerica.Tests
 
             static IEnumerable Script(Play play)
             {
-                foreach (object f in ToMainMenu(play)) yield return f;
-                foreach (object f in play.Press(Buttons.DPadDown)) yield return f;
-                foreach (object f in play.Press(Buttons.A)) yield return f;
-                Assert.Equal(MenuHandler.Screen.Options, Menu(play).CurrentScreen);
+                foreach (object f in ToBriefing(play)) yield return f;
                 foreach (object f in Play.Frames(2)) yield return f;
                 Assert.True(Game1.moviePlayer.IsPlaying);
                 foreach (object f in play.Press(Buttons.Start)) yield return f;
@@ -187,9 +193,7 @@ namespace SaveAmerica.Tests
 
             static IEnumerable Script(Play play)
             {
-                foreach (object f in ToMainMenu(play)) yield return f;
-                foreach (object f in play.Press(Buttons.DPadDown)) yield return f;
-                foreach (object f in play.Press(Buttons.A)) yield return f;
+                foreach (object f in ToBriefing(play)) yield return f;
                 MenuScreen briefing = Screen(play, MenuHandler.Screen.Options);
                 briefing.GetType().GetField("TimeSinceStarted", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(briefing, 150.9);
                 foreach (object f in Play.Until(() => CurrentGameInfo.CurrentGameState == CurrentGameInfo.GameState.GameMap, 600, "the map")) yield return f;
