@@ -37,6 +37,7 @@ namespace SaveAmerica
             HitPoints = 100;
             IsDead = false;
             AddBossStats = false;
+            AddedBossStats = false;
             AddBullet = false;
             targetXLoc = 800;
             YGroundLoc = 400;

@@ -201,6 +201,8 @@ namespace SaveAmerica
             // Rebuilt because the destroyed branch in Update swaps in a version with a 0.001 frame
             // time. Without this, a reset tank would snap its hatch shut instantly.
             PassengerClosing = new Animation(Game1.Loader.Content.Load<Texture2D>("TerroristGame/Boss/BossTankPassengerClosing"), 0.06f, false);
+            // The destroyed branch also stops the hull looping.
+            Tank.IsLooping = true;
 
             passengerPlayer.PlayAnimation(PassengerShooting);
         }
@@ -332,7 +334,7 @@ namespace SaveAmerica
                 Tank.IsLooping = false;
 
                 if (Location.X > -600)
-                    if(Location.X % 2 == 1)
+                    if(Location.X % 2 != 0)
                     {
                         explosion = new molotovExplosion(new Vector2(Location.X + CurrentGameInfo.randomPrices.Next(0, 400), Location.Y + CurrentGameInfo.randomPrices.Next(200, 351)), CurrentGameInfo.randomPrices.Next(1,3));
                         AddExplosion = true;

@@ -11,18 +11,18 @@ namespace SaveAmerica {
         Texture2D texture;
 
         /// <summary>
-        /// Rotation origin in texture pixels, passed to SpriteBatch.Draw; it is fixed and does not
-        /// scale with the puff.
+        /// Rotation origin in texture pixels, passed to SpriteBatch.Draw: the texture's centre,
+        /// which Draw places on Location.
         /// </summary>
-        Vector2 Center = new Vector2(100, 100);
+        Vector2 Center;
         float scale;
         float SpinPower;
 
         Vector2 Location;
         Vector2 DrawLocation {
             get {
-                // Offsets by half the current size so Location marks the centre of the puff.
-                return new Vector2(Location.X - Width / 2, Location.Y - Height / 2);
+                // The origin already centres the puff, so Location is drawn as it is.
+                return Location;
             }
         }
 
@@ -38,6 +38,7 @@ namespace SaveAmerica {
 
         public Smoke(Vector2 loc, float Scale) {
             texture = Game1.Loader.Content.Load<Texture2D>("smoke");
+            Center = new Vector2(texture.Width / 2f, texture.Height / 2f);
             Location = loc;
             scale = Scale;
             float randX = 0;

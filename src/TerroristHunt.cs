@@ -378,8 +378,8 @@ namespace SaveAmerica
                 Game1.drawTool.spriteBatch.DrawString(periclesMedium, FoodPickedUp.ToString(), new Vector2(840 - (periclesMedium.MeasureString(FoodPickedUp.ToString()).X / 2) - 0, 200), Color.White);
                 Game1.drawTool.spriteBatch.DrawString(periclesMedium, "Product Picked Up:", new Vector2(780 - (periclesMedium.MeasureString("Product Picked Up:").X) - 2, 248), Color.Black);
                 Game1.drawTool.spriteBatch.DrawString(periclesMedium, "Product Picked Up:", new Vector2(780 - (periclesMedium.MeasureString("Product Picked Up:").X) - 0, 250), Color.White);
-                Game1.drawTool.spriteBatch.DrawString(periclesMedium, ProductPickedUp.ToString(), new Vector2(840 - (pericles24.MeasureString(ProductPickedUp.ToString()).X / 2) - 2, 248), Color.Black);
-                Game1.drawTool.spriteBatch.DrawString(periclesMedium, ProductPickedUp.ToString(), new Vector2(840 - (pericles24.MeasureString(ProductPickedUp.ToString()).X / 2) - 0, 250), Color.White);
+                Game1.drawTool.spriteBatch.DrawString(periclesMedium, ProductPickedUp.ToString(), new Vector2(840 - (periclesMedium.MeasureString(ProductPickedUp.ToString()).X / 2) - 2, 248), Color.Black);
+                Game1.drawTool.spriteBatch.DrawString(periclesMedium, ProductPickedUp.ToString(), new Vector2(840 - (periclesMedium.MeasureString(ProductPickedUp.ToString()).X / 2) - 0, 250), Color.White);
                 Game1.drawTool.spriteBatch.DrawString(periclesMedium, "Terrorist Soldiers Killed:", new Vector2(780 - (periclesMedium.MeasureString("Terrorist Soldiers Killed:").X) - 2, 298), Color.Black);
                 Game1.drawTool.spriteBatch.DrawString(periclesMedium, "Terrorist Soldiers Killed:", new Vector2(780 - (periclesMedium.MeasureString("Terrorist Soldiers Killed:").X) - 0, 300), Color.White);
                 Game1.drawTool.spriteBatch.DrawString(periclesMedium, GuysKilled.ToString(), new Vector2(840 - (periclesMedium.MeasureString(GuysKilled.ToString()).X / 2) - 2, 298), Color.Black);
@@ -529,16 +529,16 @@ namespace SaveAmerica
                         }
                     }
                 }
+                // The plane is hit once a swing; the passenger and boss guy are still checked
+                // against every slash area.
+                bool planeHit = false;
                 for (int j = 0; j < chopper.WorldModifiedSwordSlashArea.Count; j++)
                 {
-                    // This break leaves the whole area loop, so once the plane is hit the
-                    // passenger and boss guy are not checked against the remaining slash areas in
-                    // this swing.
-                    if (plane.HitArea.Intersects(chopper.WorldModifiedSwordSlashArea[j]))
+                    if (!planeHit && plane.HitArea.Intersects(chopper.WorldModifiedSwordSlashArea[j]))
                     {
                         plane.hitpoints -= chopper.swordDamage;
                         AudioManager.PlayCue("Sword Clang");
-                        break;
+                        planeHit = true;
                     }
                     if ((bossTank.DriveBy || bossTank.Engaged) && bossTank.passengerClosed == false)
                     {
@@ -1275,6 +1275,7 @@ namespace SaveAmerica
                 molotovs.Clear();
                 bombs.Clear();
                 rpgs.Clear();
+                AARockets.Clear();
                 homingMissiles.Clear();
                 cannonShell.Clear();
                 goodsParachute.Clear();

@@ -86,7 +86,7 @@ namespace SaveAmerica
             UpdatesSinceBehaviorChange++;
             
             // The death branch runs once; AddDeathStats tells the owner to count the kill.
-            if (hitpoints <= 0 && !Dying)
+            if (hitpoints <= 0 && !Dying && !BossEngaged)
             {
                 Dying = true;
                 AddDeathStats = true;
@@ -126,6 +126,7 @@ namespace SaveAmerica
                 UpdatesSinceBehaviorChange = -1000;
                 hitpoints = 20;
                 Dying = false;
+                throwingMolotov = false;
                 player.PlayAnimation(PlaneFly);
             }                
 
@@ -198,9 +199,7 @@ namespace SaveAmerica
             }
 
                 TargetDirection = Destination - Location;
-                // Arrival test uses the sum of the offsets, so large opposite-sign offsets also
-                // count as arrived.
-                if (Math.Abs(TargetDirection.X + TargetDirection.Y) <= 5)
+                if (TargetDirection.Length() <= 5)
                 {
                     TargetDirection = Vector2.Zero;
                     // Reaching the approach point ends this phase at the next update.
@@ -221,7 +220,7 @@ namespace SaveAmerica
             }
 
                 TargetDirection = Destination - Location;
-                if (Math.Abs(TargetDirection.X + TargetDirection.Y) <= 5)
+                if (TargetDirection.Length() <= 5)
                 {
                     TargetDirection = Vector2.Zero;
 
@@ -251,7 +250,7 @@ namespace SaveAmerica
             }
 
                 TargetDirection = Destination - Location;
-                if (Math.Abs(TargetDirection.X + TargetDirection.Y) <= 5)
+                if (TargetDirection.Length() <= 5)
                     TargetDirection = Vector2.Zero;
 
                 if (TargetDirection != Vector2.Zero)

@@ -49,7 +49,7 @@ namespace SaveAmerica
         public void Update()
         {
             //test if the animation is complete
-            if (player.FrameIndex >= animation.FrameCount - 1)
+            if (player.FrameIndex >= player.Animation.FrameCount - 1)
                 destroy = true;
             //move the explosion effect
             location.X += -3;

@@ -137,6 +137,21 @@ namespace SaveAmerica.Tests
                 // Killing the boss is the goal for the aviators.
                 Assert.Equal(CurrentGameInfo.PopUpMenu.UnlockedGear, CurrentGameInfo.WhichPopUpMenu);
                 Assert.True(CurrentGameInfo.GlassesUnlocked);
+
+                // The next hunt has a whole tank and a boss whose death counts again.
+                foreach (object f in play.Playing(() => !CurrentGameInfo.PopUpState, 300, "the gear to close"))
+                    foreach (object g in play.Press(Buttons.A)) yield return g;
+                Set(play.Map, "UpdatesSinceLastTerrorist", 20000);
+                foreach (object f in play.Playing(() => CurrentGameInfo.TerroristEventGoing, 5, "the terrorists")) yield return f;
+                CurrentGameInfo.TerroristLocationReference = 12;
+                yield return null;
+                foreach (object f in play.PressAt(new Vector2(614, 559), Spot.TerroristHunt)) yield return f;
+                foreach (object f in play.Press(Buttons.A)) yield return f;
+                Assert.True(hunt.GameInProgress);
+                Assert.True(Play.Field<Animation>(tank, "Tank").IsLooping);
+                boss.HitPoints = 0;
+                foreach (object f in Play.Frames(2)) yield return f;
+                Assert.Equal(1, Play.Field<int>(hunt, "BossKilled"));
             }
         }
 
