@@ -114,7 +114,7 @@ namespace SaveAmerica
             // 440.
             Game1.drawTool.spriteBatch.Draw(moneyIcon, new Rectangle(398, 248, 80, 80), new Color(0, 0, 0, 120));
             Game1.drawTool.spriteBatch.Draw(moneyIcon, new Rectangle(400, 250, 80, 80), Color.White);
-            Game1.drawTool.spriteBatch.DrawString(pericles24, budget, new Vector2(440 - (float)(pericles24.MeasureString(budget).X / 2), 330), Color.White);
+            Game1.drawTool.spriteBatch.DrawString(pericles24, budget, new Vector2(440 - (float)(pericles24.MeasureString(budget).X / 2), 330), budgetColor);
 
             Game1.drawTool.spriteBatch.Draw(foodIcon, new Rectangle(808, 248, 60, 60), new Color(0, 0, 0, 120));
             Game1.drawTool.spriteBatch.Draw(foodIcon, new Rectangle(810, 250, 60, 60), Color.White);

@@ -39,8 +39,9 @@ namespace SaveAmerica
             if (Game1.Input[CurrentGameInfo.PlayerIndex].IsUp())
                 whichEntry--;
 
+            // Up from the first entry wraps to the last; a reset below the first starts on it.
             if (whichEntry < minSelectableEntry)
-                whichEntry = maxSelectableEntry;
+                whichEntry = Game1.Input[CurrentGameInfo.PlayerIndex].IsUp() ? maxSelectableEntry - 1 : minSelectableEntry;
             if (whichEntry >= maxSelectableEntry)
                 whichEntry = minSelectableEntry;
 

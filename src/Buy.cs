@@ -542,7 +542,7 @@ namespace SaveAmerica
                     if (GoingUp)
                         ThreatXLoc += CurrentGameInfo.randomPrices.Next(5, 11);
                     else
-                        ThreatXLoc += CurrentGameInfo.randomPrices.Next(-10, -6);
+                        ThreatXLoc += CurrentGameInfo.randomPrices.Next(-10, -4);
                 }
                 else
                 {

@@ -196,16 +196,15 @@ namespace SaveAmerica
             randomBuyFood = CurrentGameInfo.randomPrices.Next(-3, 1);
             randomSellFood = CurrentGameInfo.randomPrices.Next(-1, 3);
 
-            // Fear and like move 5 per step toward their bases; an odd gap overshoots and
-            // oscillates.
+            // Fear and like move up to 5 per step toward their bases.
             if (FearAmerica < FearAmericaBase)
-                FearAmerica += 5;
+                FearAmerica += System.Math.Min(5, FearAmericaBase - FearAmerica);
             if (FearAmerica > FearAmericaBase)
-                FearAmerica -= 5;
+                FearAmerica -= System.Math.Min(5, FearAmerica - FearAmericaBase);
             if (LikeAmerica < LikeAmericaBase)
-                LikeAmerica += 5;
+                LikeAmerica += System.Math.Min(5, LikeAmericaBase - LikeAmerica);
             if (LikeAmerica > LikeAmericaBase)
-                LikeAmerica -= 5;
+                LikeAmerica -= System.Math.Min(5, LikeAmerica - LikeAmericaBase);
 
             if (Name != "China")
             {

@@ -302,7 +302,10 @@ namespace SaveAmerica {
             HintsCounter = 0;
 
             InvadedChina = false;
+            InvadingACountry = false;
+            BoughtFromRussiaWhileInvading = false;
             LastIndiaProductPrice = 200;
+            MadeIndiaProfit = false;
             TimesDrilledAlaska = 0;
             ThreatSchmoozeMexico = 0;
             HelpSouthAmerica = 0;

@@ -98,13 +98,14 @@ namespace SaveAmerica
              }
              else if (CurrentGameInfo.Rank == 1)
              {
-                 // When the voice is off, this test fails, so the menu opens at rank 1 whatever
-                 // BootsEnabled is.
-                 if (!CurrentGameInfo.BootsEnabled && CurrentGameInfo.JohnAudioGo)
+                 if (!CurrentGameInfo.BootsEnabled)
                  {
-                     AudioManager.PlayCue("Can't Upgrade Anymore");
-                     CurrentGameInfo.UpdatesSinceJohnSpoke = 0;
-                     CurrentGameInfo.JohnTalkTime = 2.0f;
+                     if (CurrentGameInfo.JohnAudioGo)
+                     {
+                         AudioManager.PlayCue("Can't Upgrade Anymore");
+                         CurrentGameInfo.UpdatesSinceJohnSpoke = 0;
+                         CurrentGameInfo.JohnTalkTime = 2.0f;
+                     }
                  }
                  else
                  {

@@ -389,10 +389,10 @@ namespace SaveAmerica
         {
             // previousMoney holds an int, so money is compared after truncation. Only whole-unit
             // changes produce a number, and the shown amount is truncated.
-            if (previousMoney > CurrentGameInfo.Money)
-                floatingNumber.Add(new FloatingNumber(new Vector2(100, 65), Color.Red, (int)(previousMoney - CurrentGameInfo.Money), 1, 3));
-            if (previousMoney < CurrentGameInfo.Money)
-                floatingNumber.Add(new FloatingNumber(new Vector2(100, 65), Color.Green, (int)(CurrentGameInfo.Money - previousMoney), 1, 3));
+            if (previousMoney > (int)CurrentGameInfo.Money)
+                floatingNumber.Add(new FloatingNumber(new Vector2(100, 65), Color.Red, previousMoney - (int)CurrentGameInfo.Money, 1, 3));
+            if (previousMoney < (int)CurrentGameInfo.Money)
+                floatingNumber.Add(new FloatingNumber(new Vector2(100, 65), Color.Green, (int)CurrentGameInfo.Money - previousMoney, 1, 3));
 
             if (previousOil > CurrentGameInfo.Oil)
                 floatingNumber.Add(new FloatingNumber(new Vector2(159, 470), Color.Red, (previousOil - CurrentGameInfo.Oil), 3, -2));
@@ -819,9 +819,9 @@ namespace SaveAmerica
                 }
                 else
                 {
-                    // The debt's ToString text is split into characters, and each character is
-                    // read as one digit.
-                    string number = CurrentGameInfo.NationalDebt.ToString();
+                    // The whole dollars' text is split into characters, and each character is read
+                    // as one digit.
+                    string number = ((long)CurrentGameInfo.NationalDebt).ToString();
                     char[] chars = number.ToArray();
 
                     List<int> newnumber = new List<int>();

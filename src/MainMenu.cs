@@ -189,7 +189,7 @@ namespace SaveAmerica
             Game1.drawTool.spriteBatch.Draw(Ledge, new Rectangle(-130 + (int)Offset.X, 300 + (int)Offset.Y, Ledge.Width, Ledge.Height), Color.White);
 
             // Draw Flag
-            Game1.drawTool.spriteBatch.Draw(AmericanFlag[FlagIndex], new Rectangle(20 + (int)Offset.X, 115 + (int)Offset.Y, AmericanFlag[FlagIndex].Width, AmericanFlag[PreviousFlagIndex].Height), FlagColor2);
+            Game1.drawTool.spriteBatch.Draw(AmericanFlag[PreviousFlagIndex], new Rectangle(20 + (int)Offset.X, 115 + (int)Offset.Y, AmericanFlag[PreviousFlagIndex].Width, AmericanFlag[PreviousFlagIndex].Height), FlagColor2);
             Game1.drawTool.spriteBatch.Draw(AmericanFlag[FlagIndex], new Rectangle(20 + (int)Offset.X, 115 + (int)Offset.Y, AmericanFlag[FlagIndex].Width, AmericanFlag[FlagIndex].Height), FlagColor);
 
             Game1.drawTool.spriteBatch.Draw(John, new Rectangle(70 + (int)Offset.X, 220 + (int)Offset.Y, John.Width, John.Height), Color.White);
@@ -214,7 +214,7 @@ namespace SaveAmerica
             Game1.drawTool.spriteBatch.Draw(Pole, new Rectangle(-3 + (int)Offset.X, 140 + (int)Offset.Y, Pole.Width, Pole.Height), Color.White);
 
             // Draw Title, centered horizontally on the screen
-            Game1.drawTool.spriteBatch.Draw(PresidentTitle[TitleIndex], new Rectangle(640 - (PresidentTitle[TitleIndex].Width / 2), -75, PresidentTitle[TitleIndex].Width, PresidentTitle[TitleIndex].Height), Color.White);
+            Game1.drawTool.spriteBatch.Draw(PresidentTitle[PreviousTitleIndex], new Rectangle(640 - (PresidentTitle[PreviousTitleIndex].Width / 2), -75, PresidentTitle[PreviousTitleIndex].Width, PresidentTitle[PreviousTitleIndex].Height), Color.White);
             // The second title pass uses TitleColor, which is clamped at white for most of the
             // long wait on frame 0 and starts at transparent after each frame change.
             Game1.drawTool.spriteBatch.Draw(PresidentTitle[TitleIndex], new Rectangle(640 - (PresidentTitle[TitleIndex].Width / 2), -75, PresidentTitle[TitleIndex].Width, PresidentTitle[TitleIndex].Height), TitleColor);

@@ -94,9 +94,10 @@ namespace SaveAmerica
 
             if (LastPoint)
             {
-                double distance = Math.Sqrt((FinalWaypoint.X - Location.X) * (Location.X - FinalWaypoint.X) + (FinalWaypoint.Y - Location.Y) * (FinalWaypoint.Y - Location.Y));
-                double speed = (0.0167f) * Speed;
-                float distancetotime = (float)((double)speed / distance);
+                double distance = Math.Sqrt((FinalWaypoint.X - Location.X) * (FinalWaypoint.X - Location.X) + (FinalWaypoint.Y - Location.Y) * (FinalWaypoint.Y - Location.Y));
+                // Pixels a second, at 0.0167 s an update.
+                double speed = Speed / (0.0167f);
+                float distancetotime = (float)(distance / (double)speed);
 
                 if (distancetotime <= (0.05f * endAnimation.FrameCount)) player.PlayAnimation(endAnimation);
             }
@@ -125,9 +126,9 @@ namespace SaveAmerica
 
             targetRotation = (float)Math.Atan2(Location.Y - PreviousLocation.Y, Location.X - PreviousLocation.X);
 
-            if (Math.Abs(Rotation - targetRotation) >= 0.06)
+            if (Math.Abs(MathHelper.WrapAngle(targetRotation - Rotation)) >= 0.06)
             {
-                if (Rotation < targetRotation)
+                if (MathHelper.WrapAngle(targetRotation - Rotation) > 0)
                     Rotation += 0.06f;
                 else
                     Rotation += -0.06f;

@@ -41,11 +41,9 @@ namespace SaveAmerica
                 whichEntry++;
             if (Game1.Input[CurrentGameInfo.PlayerIndex].IsUp())
                 whichEntry--;
-            // When the cursor moves up past the first option it is set to Count, and the next
-            // check sends it back to minSelectableEntry, so moving up from 6 stays on 6 instead of
-            // reaching 7.
+            // Up from the first entry wraps to the last; a reset below the first starts on it.
             if (whichEntry < minSelectableEntry)
-                whichEntry = maxSelectableEntry;
+                whichEntry = Game1.Input[CurrentGameInfo.PlayerIndex].IsUp() ? maxSelectableEntry - 1 : minSelectableEntry;
             if (whichEntry >= maxSelectableEntry)
                 whichEntry = minSelectableEntry;
             if (Game1.Input[CurrentGameInfo.PlayerIndex].IsBack())

@@ -127,11 +127,10 @@ namespace SaveAmerica
             targetRotation = (float)Math.Atan2(Location.Y-PreviousLocation.Y, Location.X-PreviousLocation.X);
 
 
-            // The plane turns 0.06 rad per update toward its heading, with no wrap at ±π. A
-            // heading that crosses π makes it turn the long way round.
-            if (Math.Abs(Rotation - targetRotation) >= 0.06)
+            // The plane turns 0.06 rad per update toward its heading, the short way round.
+            if (Math.Abs(MathHelper.WrapAngle(targetRotation - Rotation)) >= 0.06)
             {
-                if (Rotation < targetRotation)
+                if (MathHelper.WrapAngle(targetRotation - Rotation) > 0)
                     Rotation += 0.06f;
                 else
                     Rotation += -0.06f;

@@ -512,7 +512,7 @@ namespace SaveAmerica
                 {
                     //move the x fear meter across the screen
                     if (GoingUp) ThreatXLoc += CurrentGameInfo.randomPrices.Next(5, 11);
-                    else ThreatXLoc += CurrentGameInfo.randomPrices.Next(-10, -6);
+                    else ThreatXLoc += CurrentGameInfo.randomPrices.Next(-10, -4);
                 }
                 else
                 {
@@ -543,7 +543,7 @@ namespace SaveAmerica
             // The X press is accepted only after 20 updates of schmoozing. Without this wait, the
             // press that started the minigame in Update could be followed too quickly by a stop,
             // before the marker has moved.
-            if (Game1.Input[CurrentGameInfo.PlayerIndex].IsNewButtonPress(Buttons.X) && waitUpdates >= 20)
+            if (Game1.Input[CurrentGameInfo.PlayerIndex].IsNewButtonPress(Buttons.X) && waitUpdates >= 20 && !Schmoozed)
             {
                 // The multiplier grows with the heart's distance from the center of the meter:
                 // |ThreatXLoc| * 2 / 100 is added to 1 before scaling. For example, with

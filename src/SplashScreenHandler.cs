@@ -70,7 +70,7 @@ namespace SaveAmerica
             Game1.drawTool.spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend);
 #endif
             if (Screen[whichScreen] != null) Game1.drawTool.spriteBatch.Draw(Screen[whichScreen], Camera.ViewPortSize, null, Color.White, 0.0f, Vector2.Zero, SpriteEffects.None, .002f);
-            Game1.drawTool.spriteBatch.Draw(BlackScreen, Camera.ViewPortSize, null, color, 0.0f, Vector2.Zero, SpriteEffects.None, .003f);
+            Game1.drawTool.spriteBatch.Draw(BlackScreen, Camera.ViewPortSize, null, color, 0.0f, Vector2.Zero, SpriteEffects.None, .001f);
             Game1.drawTool.spriteBatch.End();
         }
     }

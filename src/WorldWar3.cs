@@ -54,7 +54,7 @@ namespace SaveAmerica
             if (Game1.Input[CurrentGameInfo.PlayerIndex].IsUp())
                 whichEntry--;
             if (whichEntry < minSelectableEntry)
-                whichEntry = maxSelectableEntry;
+                whichEntry = maxSelectableEntry - 1;
             if (whichEntry >= maxSelectableEntry)
                 whichEntry = minSelectableEntry;
             // Requiring 60 updates keeps a button press carried over from gameplay from skipping

@@ -82,6 +82,15 @@ namespace SaveAmerica.Tests
                 Assert.Equal(1, CurrentGameInfo.Military);
                 foreach (object f in play.Press(Buttons.B)) yield return f;
                 Assert.False(CurrentGameInfo.PopUpState);
+
+                // Past rank 1 only the boots upgrade America, even while the President talks.
+                CurrentGameInfo.Rank = 1;
+                foreach (object f in play.Playing(() => Play.Field<int>(play.Map, "updates") > 400 && !CurrentGameInfo.PopUpState, 600, "the first hint")) yield return f;
+                foreach (object f in play.PointAt(AmericaBetter)) yield return f;
+                CurrentGameInfo.UpdatesSinceJohnSpoke = 0;
+                foreach (object f in play.Press(Buttons.A)) yield return f;
+                Assert.False(CurrentGameInfo.JohnAudioGo);
+                Assert.False(CurrentGameInfo.PopUpState);
             }
         }
 

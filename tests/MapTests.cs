@@ -199,6 +199,10 @@ namespace SaveAmerica.Tests
                 Assert.True(Nation(play, "Mexico").schmoozed);
                 Assert.Equal(0, CurrentGameInfo.SchmoozeCoolDown);
                 Assert.Equal(1, CurrentGameInfo.ThreatSchmoozeMexico);
+                // X again while the result shows does not schmooze twice.
+                foreach (object f in Play.Frames(20)) yield return f;
+                foreach (object f in play.Press(Buttons.X)) yield return f;
+                Assert.Equal(1, CurrentGameInfo.ThreatSchmoozeMexico);
             }
         }
 
@@ -220,6 +224,23 @@ namespace SaveAmerica.Tests
                 foreach (object f in play.Playing(() => missiles.Count == 0, 1200, "the missile to land")) yield return f;
                 Assert.True(CurrentGameInfo.TotalWorldAnger > 0);
                 Assert.Equal(fear + 1, canada.FearAmericaBase);
+
+                // The way to Mexico turns through due west: the missile turns the short way, and
+                // shrinks into its target in the last 0.05 s a frame before it gets there.
+                foreach (object f in play.PressAt(Bomb, Spot.Bomb)) yield return f;
+                foreach (object f in play.PressAt(Mexico, Spot.Mexico)) yield return f;
+                Missile missile = Assert.Single(missiles);
+                double east = -1, shrinkingAt = -1;
+                bool Flying()
+                {
+                    east = System.Math.Max(east, System.Math.Cos(missile.Rotation));
+                    if (shrinkingAt < 0 && missile.player.Animation == missile.endAnimation)
+                        shrinkingAt = Vector2.Distance(missile.Location, missile.FinalWaypoint);
+                    return missiles.Count > 0;
+                }
+                foreach (object f in play.Playing(() => !Flying(), 1200, "the second missile")) yield return f;
+                Assert.True(east < 0.9, "turned the long way");
+                Assert.InRange(shrinkingAt, 0, 0.05 * missile.endAnimation.FrameCount * missile.Speed * 60 + missile.Speed);
             }
         }
 

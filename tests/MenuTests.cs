@@ -1,5 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using Xunit;
@@ -26,6 +28,19 @@ namespace SaveAmerica.Tests
             foreach (object f in Play.Until(() => Menu(play).CurrentScreen == MenuHandler.Screen.MainMenu, 30, "the main menu")) yield return f;
         }
 
+        /// <summary>How bright the middle of the splash screen draws: red, green and blue summed.</summary>
+        private static int Shade(Play play)
+        {
+            GraphicsDevice device = play.Game1.GraphicsDevice;
+            using RenderTarget2D target = new RenderTarget2D(device, 1280, 720);
+            device.SetRenderTarget(target);
+            Play.Field<SplashScreenHandler>(play.Game1, "splashScreenHandler").Draw(new GameTime());
+            device.SetRenderTarget(null);
+            Color[] pixel = new Color[1];
+            target.GetData(0, new Rectangle(640, 360, 1, 1), pixel, 0, 1);
+            return pixel[0].R + pixel[0].G + pixel[0].B;
+        }
+
         [Fact]
         public void J1_SplashFadesToTheTitleScreen()
         {
@@ -34,6 +49,10 @@ namespace SaveAmerica.Tests
             static IEnumerable Script(Play play)
             {
                 Assert.Equal(CurrentGameInfo.GameState.SplashScreens, CurrentGameInfo.CurrentGameState);
+                // The splash comes in from black.
+                Assert.True(Shade(play) < 20);
+                foreach (object f in Play.Frames(200)) yield return f;
+                Assert.True(Shade(play) > 100);
                 foreach (object f in Play.Until(() => CurrentGameInfo.CurrentGameState == CurrentGameInfo.GameState.Menu, 1200, "the title")) yield return f;
                 Assert.Equal(MenuHandler.Screen.Title, Menu(play).CurrentScreen);
                 foreach (object f in Play.Frames(5)) yield return f;
