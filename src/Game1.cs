@@ -83,10 +83,13 @@ namespace SaveAmerica
         }
 
         protected override void LoadContent()  {
+            // Each map entry loads again, so the last batch and player are released first.
+            if (spriteBatch != null) spriteBatch.Dispose();
             spriteBatch = new SpriteBatch(GraphicsDevice);
             drawTool = new DrawTool(spriteBatch);
 
             // Load in the movie player
+            if (moviePlayer != null) moviePlayer.videoPlayer.Dispose();
             moviePlayer = new MoviePlayer();
             moviePlayer.LoadContent();
 
@@ -115,12 +118,13 @@ namespace SaveAmerica
                 // racing on the same frame.
                 if (CurrentGameInfo.AchievementChange && !CurrentGameInfo.SetStorage && CurrentGameInfo.CurrentGameState == CurrentGameInfo.GameState.GameMap)
                 {
-                    if (CurrentGameInfo.StorageSelected)
+                    if (CurrentGameInfo.StorageSelected && storageDevice != null)
                     {
                         UpdateSaveInformation();
                         Save();
                         // AchievementChange is cleared only after a save is attempted. Until
-                        // storage is selected, the change stays pending and is retried each frame.
+                        // storage is selected and its device is back, the change stays pending and
+                        // is retried each frame.
                         CurrentGameInfo.AchievementChange = false;
                     }
                 }

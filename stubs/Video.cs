@@ -16,7 +16,7 @@ namespace Microsoft.Xna.Framework.Media
         internal Texture2D Frame;
     }
 
-    public sealed class VideoPlayer
+    public sealed class VideoPlayer : IDisposable
     {
         private readonly Stopwatch clock = new Stopwatch();
         private Video video;
@@ -42,6 +42,11 @@ namespace Microsoft.Xna.Framework.Media
         public void Stop()
         {
             clock.Reset();
+        }
+
+        public void Dispose()
+        {
+            Stop();
         }
 
         public Texture2D GetTexture()
