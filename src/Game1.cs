@@ -105,6 +105,9 @@ namespace SaveAmerica
         }
 
         protected override void UnloadContent()  {
+            // The unload disposes the songs. The playing one is stopped first: disposed while
+            // playing, its sound source can go on playing and break the next song loaded on it.
+            MediaPlayer.Stop();
             Loader.Content.Unload();
         }
 
