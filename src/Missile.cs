@@ -96,8 +96,8 @@ namespace SaveAmerica
             {
                 double distance = Math.Sqrt((FinalWaypoint.X - Location.X) * (FinalWaypoint.X - Location.X) + (FinalWaypoint.Y - Location.Y) * (FinalWaypoint.Y - Location.Y));
                 // Pixels a second, at 0.0167 s an update.
-                double speed = Speed / (0.0167f);
-                float distancetotime = (float)(distance / (double)speed);
+                double speed = Speed / 0.0167f;
+                float distancetotime = (float)(distance / speed);
 
                 if (distancetotime <= (0.05f * endAnimation.FrameCount)) player.PlayAnimation(endAnimation);
             }
