@@ -103,38 +103,38 @@ namespace SaveAmerica
             // The title is drawn five times at offsets around x=640: two translucent black
             // shadows, a blue and a red fringe, then white on top. Each copy is centred by
             // subtracting half its measured width.
-            Game1.drawTool.spriteBatch.DrawString(periclesLarge, "United States of America", new Vector2(637 - (float)(periclesLarge.MeasureString("United States of America").X / 2), 117), new Color(0, 0, 0, 120));
-            Game1.drawTool.spriteBatch.DrawString(periclesLarge, "United States of America", new Vector2(638 - (float)(periclesLarge.MeasureString("United States of America").X / 2), 118), Color.DarkBlue);
-            Game1.drawTool.spriteBatch.DrawString(periclesLarge, "United States of America", new Vector2(643 - (float)(periclesLarge.MeasureString("United States of America").X / 2), 123), new Color(0, 0, 0, 120));
-            Game1.drawTool.spriteBatch.DrawString(periclesLarge, "United States of America", new Vector2(642 - (float)(periclesLarge.MeasureString("United States of America").X / 2), 122), Color.DarkRed);
-            Game1.drawTool.spriteBatch.DrawString(periclesLarge, "United States of America", new Vector2(640 - (float)(periclesLarge.MeasureString("United States of America").X / 2), 120), Color.White);
+            Game1.drawTool.spriteBatch.DrawString(periclesLarge, "United States of America", new Vector2(637 - periclesLarge.MeasureString("United States of America").X / 2, 117), new Color(0, 0, 0, 120));
+            Game1.drawTool.spriteBatch.DrawString(periclesLarge, "United States of America", new Vector2(638 - periclesLarge.MeasureString("United States of America").X / 2, 118), Color.DarkBlue);
+            Game1.drawTool.spriteBatch.DrawString(periclesLarge, "United States of America", new Vector2(643 - periclesLarge.MeasureString("United States of America").X / 2, 123), new Color(0, 0, 0, 120));
+            Game1.drawTool.spriteBatch.DrawString(periclesLarge, "United States of America", new Vector2(642 - periclesLarge.MeasureString("United States of America").X / 2, 122), Color.DarkRed);
+            Game1.drawTool.spriteBatch.DrawString(periclesLarge, "United States of America", new Vector2(640 - periclesLarge.MeasureString("United States of America").X / 2, 120), Color.White);
 
             // Each icon is drawn first as a translucent black copy offset by (-2,-2) to act as a
             // drop shadow. Its label is centred under the icon's middle, for example 400 + 80/2 =
             // 440.
             Game1.drawTool.spriteBatch.Draw(moneyIcon, new Rectangle(398, 248, 80, 80), new Color(0, 0, 0, 120));
             Game1.drawTool.spriteBatch.Draw(moneyIcon, new Rectangle(400, 250, 80, 80), Color.White);
-            Game1.drawTool.spriteBatch.DrawString(pericles24, budget, new Vector2(440 - (float)(pericles24.MeasureString(budget).X / 2), 330), budgetColor);
+            Game1.drawTool.spriteBatch.DrawString(pericles24, budget, new Vector2(440 - pericles24.MeasureString(budget).X / 2, 330), budgetColor);
 
             Game1.drawTool.spriteBatch.Draw(foodIcon, new Rectangle(808, 248, 60, 60), new Color(0, 0, 0, 120));
             Game1.drawTool.spriteBatch.Draw(foodIcon, new Rectangle(810, 250, 60, 60), Color.White);
-            Game1.drawTool.spriteBatch.DrawString(pericles24, food, new Vector2(840 - (float)(pericles24.MeasureString(food).X / 2), 330), Color.White);
+            Game1.drawTool.spriteBatch.DrawString(pericles24, food, new Vector2(840 - pericles24.MeasureString(food).X / 2, 330), Color.White);
 
             Game1.drawTool.spriteBatch.Draw(productIcon, new Rectangle(408, 398, 60, 60), new Color(0, 0, 0, 120));
             Game1.drawTool.spriteBatch.Draw(productIcon, new Rectangle(410, 400, 60, 60), Color.White);
-            Game1.drawTool.spriteBatch.DrawString(pericles24, product, new Vector2(440 - (float)(pericles24.MeasureString(product).X / 2), 480), Color.White);
+            Game1.drawTool.spriteBatch.DrawString(pericles24, product, new Vector2(440 - pericles24.MeasureString(product).X / 2, 480), Color.White);
 
             Game1.drawTool.spriteBatch.Draw(oilIcon, new Rectangle(808, 398, 60, 60), new Color(0, 0, 0, 120));
             Game1.drawTool.spriteBatch.Draw(oilIcon, new Rectangle(810, 400, 60, 60), Color.White);
-            Game1.drawTool.spriteBatch.DrawString(pericles24, oil, new Vector2(840 - (float)(pericles24.MeasureString(oil).X / 2), 480), Color.White);
+            Game1.drawTool.spriteBatch.DrawString(pericles24, oil, new Vector2(840 - pericles24.MeasureString(oil).X / 2, 480), Color.White);
 
             Game1.drawTool.spriteBatch.Draw(trophyIcon, new Rectangle(608, 473, 60, 60), new Color(0, 0, 0, 120));
             Game1.drawTool.spriteBatch.Draw(trophyIcon, new Rectangle(610, 475, 60, 60), Color.White);
             // The unlock line uses the same layered trick: black at (-2,-2), gold at (+1,+1), then
             // dark goldenrod at the centre position on top.
-            Game1.drawTool.spriteBatch.DrawString(pericles24, "Unlocked: "+ achieves, new Vector2(638 - (float)(pericles24.MeasureString("Unlocked: " + achieves).X / 2), 538), Color.Black);
-            Game1.drawTool.spriteBatch.DrawString(pericles24, "Unlocked: " + achieves, new Vector2(641 - (float)(pericles24.MeasureString("Unlocked: " + achieves).X / 2), 541), Color.Gold);
-            Game1.drawTool.spriteBatch.DrawString(pericles24, "Unlocked: " + achieves, new Vector2(640 - (float)(pericles24.MeasureString("Unlocked: " + achieves).X / 2), 540), Color.DarkGoldenrod);
+            Game1.drawTool.spriteBatch.DrawString(pericles24, "Unlocked: "+ achieves, new Vector2(638 - pericles24.MeasureString("Unlocked: " + achieves).X / 2, 538), Color.Black);
+            Game1.drawTool.spriteBatch.DrawString(pericles24, "Unlocked: " + achieves, new Vector2(641 - pericles24.MeasureString("Unlocked: " + achieves).X / 2, 541), Color.Gold);
+            Game1.drawTool.spriteBatch.DrawString(pericles24, "Unlocked: " + achieves, new Vector2(640 - pericles24.MeasureString("Unlocked: " + achieves).X / 2, 540), Color.DarkGoldenrod);
 
             base.Draw(gameTime);
         }

@@ -74,7 +74,7 @@ namespace SaveAmerica
 
             for (int i = 0; i < menuEntries.Count; i++)
             {
-                entryPosition.X = (float)(position.X - periclesLarge.MeasureString(menuEntries[i]).X / 2);
+                entryPosition.X = position.X - periclesLarge.MeasureString(menuEntries[i]).X / 2;
                 // Rows are 50 px apart in the large font. The selected row is redrawn 2 px down
                 // and right in yellow as a highlight.
                 entryPosition.Y = position.Y - (maxSelectableEntry * 50) + (i * 50);

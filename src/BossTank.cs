@@ -612,7 +612,7 @@ namespace SaveAmerica
             // left.
             float xvelocity = CurrentGameInfo.randomPrices.Next(-5, 5);
             xvelocity = xvelocity / 10.0f;
-            Bullet = new bullet(new Vector2(Location.X + 240, Location.Y + 90), new Vector2(xvelocity,-1),(float)12, (float)5, false);
+            Bullet = new bullet(new Vector2(Location.X + 240, Location.Y + 90), new Vector2(xvelocity,-1),12, 5, false);
             AddBullet = true;
         }
 
@@ -630,7 +630,7 @@ namespace SaveAmerica
                     vel.Normalize();
                 // The shell spawns 130 pixels along the barrel from the pivot, which puts it at
                 // the muzzle.
-                Shell = new CannonShell(new Vector2(Location.X + 150 + (vel.X * 130), Location.Y + 240 + (vel.Y * 130)), vel, (float)11, (float)40);
+                Shell = new CannonShell(new Vector2(Location.X + 150 + (vel.X * 130), Location.Y + 240 + (vel.Y * 130)), vel, 11, 40);
                 AddShell = true;
                 AudioManager.PlayCue("Missle Explosion");
 

@@ -124,7 +124,7 @@ namespace SaveAmerica
             // A raw value of 0 is accepted alongside OilSell, so the oil layout is the fallback
             // when the selection is unset or is OilBuy. These three blocks must run before Draw
             // every frame. Draw uses icon and CurrentGoods without null checks.
-            if ((int)CurrentGameInfo.CurrentSelection == 0 || CurrentGameInfo.CurrentSelection == CurrentGameInfo.PointerLocation.OilSell)
+            if (CurrentGameInfo.CurrentSelection == 0 || CurrentGameInfo.CurrentSelection == CurrentGameInfo.PointerLocation.OilSell)
             {
                 icon = oilIcon;
                 UnitType = "Barrels of Oil";

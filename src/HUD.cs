@@ -630,7 +630,7 @@ namespace SaveAmerica
             else
             {
                 AlterFoodScale = 50;
-                ScaleSendFood = (float)(AlterFoodScale / 460);
+                ScaleSendFood = AlterFoodScale / 460;
                 CenterSendFood = new Vector2((SendFoodButton.Width * ScaleSendFood - 0) / 2,
                         (SendFoodButton.Height * ScaleSendFood - 0) / 2);
             }
@@ -662,7 +662,7 @@ namespace SaveAmerica
             else
             {
                 AlterAidScale = 51;
-                ScaleSendAid = (float)(AlterAidScale / 179);
+                ScaleSendAid = AlterAidScale / 179;
                 CenterSendAid = new Vector2((SendAidButton.Width * ScaleSendAid - 0) / 2,
                         (SendAidButton.Height * ScaleSendAid - 0) / 2);
             }
@@ -695,7 +695,7 @@ namespace SaveAmerica
             else
             {
                 AlterPoliceScale = 43;
-                ScaleWorldPolice = (float)(AlterPoliceScale / 136);
+                ScaleWorldPolice = AlterPoliceScale / 136;
                 CenterWorldPolice = new Vector2((WorldPoliceButton.Width * ScaleWorldPolice - 0) / 2,
                         (WorldPoliceButton.Height * ScaleWorldPolice - 0) / 2);
             }
@@ -727,7 +727,7 @@ namespace SaveAmerica
             else
             {
                 AlterTerroristScale = 51;
-                ScaleTerrorist = (float)(AlterTerroristScale / 179);
+                ScaleTerrorist = AlterTerroristScale / 179;
                 CenterTerrorist = new Vector2((terrorIcon[0].Width * ScaleTerrorist - 0) / 2,
                         (terrorIcon[0].Height * ScaleTerrorist - 0) / 2);
             }
@@ -875,7 +875,7 @@ namespace SaveAmerica
                     // The Min clamp keeps index 13 from reading past the array. The top digit is
                     // set to slow wherever roll is assigned, so it normally doesn't reach this
                     // branch.
-                    if (debt[(int)Microsoft.Xna.Framework.MathHelper.Min(13, i + 1)].roll == NumberRoll.Roll.none)
+                    if (debt[Microsoft.Xna.Framework.MathHelper.Min(13, i + 1)].roll == NumberRoll.Roll.none)
                         debt[i].roll = NumberRoll.Roll.slow;
                     debt[i].Update();
                 }

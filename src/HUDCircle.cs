@@ -61,8 +61,8 @@ namespace SaveAmerica
             // max 100 give size 100 drawn at location + (50, 50). current above max makes the disc
             // larger than the ring, extending past its edges.
             innerSize = (current / max) * 200;
-            innerLocation.X = (float)(location.X + (100 - (innerSize / 2)));
-            innerLocation.Y = (float)(location.Y + (100 - (innerSize / 2)));
+            innerLocation.X = location.X + (100 - (innerSize / 2));
+            innerLocation.Y = location.Y + (100 - (innerSize / 2));
         }
 
         public void Update(float current, float max, bool ready)
@@ -75,8 +75,8 @@ namespace SaveAmerica
             CurrentNumber = current;
             MaxNumber = max;
             innerSize = (current / max) * 200;
-            innerLocation.X = (float)(location.X + (100 - (innerSize / 2)));
-            innerLocation.Y = (float)(location.Y + (100 - (innerSize / 2)));
+            innerLocation.X = location.X + (100 - (innerSize / 2));
+            innerLocation.Y = location.Y + (100 - (innerSize / 2));
         }
 
         public void Draw(GameTime gameTime)

@@ -386,7 +386,7 @@ namespace SaveAmerica
             if (PistolArmRotation > 1f) PistolArmRotation = 1;
             #endregion
 
-            Vector2 vector = new Vector2((float)1, (float)(Math.Tan(PistolArmRotation - 0.08f - 0.08f * PistolArmRotation)));
+            Vector2 vector = new Vector2(1, (float)(Math.Tan(PistolArmRotation - 0.08f - 0.08f * PistolArmRotation)));
             if (vector.Y != 0)
                 vector.Normalize();
 
@@ -409,7 +409,7 @@ namespace SaveAmerica
         {
             if (updatesSincePistolShot >= PistolCoolDown)
             {
-                Vector2 vector = new Vector2((float)1, (float)Math.Tan(PistolArmRotation));
+                Vector2 vector = new Vector2(1, (float)Math.Tan(PistolArmRotation));
                 if (vector.Y != 0)
                     vector.Normalize();
 

@@ -75,7 +75,7 @@ namespace SaveAmerica
 
             for (int i = 0; i < menuEntries.Count; i++)
             {
-                entryPosition.X = (float)(position.X - pericles.MeasureString(menuEntries[i]).X / 2);
+                entryPosition.X = position.X - pericles.MeasureString(menuEntries[i]).X / 2;
                 // Entries are stacked 20 pixels apart, and the block is shifted up by Count*20
                 // from position.Y.
                 entryPosition.Y = position.Y - (maxSelectableEntry) * 20 + i * 20;

@@ -89,7 +89,7 @@ namespace SaveAmerica
 
             for (int i = 0; i < menuEntries.Count; i++)
             {
-                entryPosition.X = (float)(position.X - pericles24.MeasureString(menuEntries[i]).X / 2);
+                entryPosition.X = position.X - pericles24.MeasureString(menuEntries[i]).X / 2;
                 // The list is shifted up by maxSelectableEntry rows of 30 px from position.Y, then
                 // each entry goes one row lower. The highlighted entry is redrawn in yellow over
                 // its white copy.

@@ -40,7 +40,7 @@ namespace SaveAmerica
             BlackScreen = Game1.Loader.Content.Load<Texture2D>("BlackSquare");
             Screen[NumberofScreens] = null;
             color = Color.White;
-            color.A = (byte)255;
+            color.A = 255;
         }
 
         public void Update()

@@ -130,7 +130,7 @@ namespace SaveAmerica
             for (int i = 0; i < menuEntries.Count; i++)
             {
                 // Entries are centered on position.X and stacked 18 pixels apart from y 500.
-                entryPosition.X = (float)(position.X - pericles.MeasureString(menuEntries[i]).X / 2);
+                entryPosition.X = position.X - pericles.MeasureString(menuEntries[i]).X / 2;
                 entryPosition.Y = 500 + i * 18;
 
                 Game1.drawTool.spriteBatch.DrawString(pericles, menuEntries[i], entryPosition, Color.White);

@@ -46,7 +46,7 @@ namespace SaveAmerica
 
             // Opacity climbs by one per Update and stops at 500; Draw divides it by 500, so the
             // fade is 0..1. At 60 updates per second the fade takes about 8.3 s.
-            opacity = (int)MathHelper.Min((float)updates,500f);
+            opacity = (int)MathHelper.Min(updates,500f);
 
             maxSelectableEntry = menuEntries.Count;
             if (Game1.Input[CurrentGameInfo.PlayerIndex].IsDown())
@@ -75,7 +75,7 @@ namespace SaveAmerica
         {
             // Interpolates from fully transparent black to white, so the image fades in as opacity
             // rises.
-            Game1.drawTool.spriteBatch.Draw(gameover, new Rectangle(0, 0, 1280, 720), Color.Lerp(new Color(0,0,0,0), Color.White, (float)opacity/500f));
+            Game1.drawTool.spriteBatch.Draw(gameover, new Rectangle(0, 0, 1280, 720), Color.Lerp(new Color(0,0,0,0), Color.White, opacity/500f));
             base.Draw(gameTime);
         }
     }

@@ -67,7 +67,7 @@ namespace SaveAmerica
             checkCollision = false;
             // Heading is taken from direction before it is changed this update, so rotation lags
             // one step.
-            targetRotation = (float)Math.Atan2((double)direction.Y, (double)direction.X);
+            targetRotation = (float)Math.Atan2(direction.Y, direction.X);
 
             if (!exploding)
             {
