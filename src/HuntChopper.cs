@@ -386,11 +386,11 @@ namespace SaveAmerica
             if (PistolArmRotation > 1f) PistolArmRotation = 1;
             #endregion
 
-            Vector2 vector = new Vector2(1, (float)(Math.Tan(PistolArmRotation - 0.08f - 0.08f * PistolArmRotation)));
-            if (vector.Y != 0)
-                vector.Normalize();
+            Vector2 pistolAim = new Vector2(1, (float)(Math.Tan(PistolArmRotation - 0.08f - 0.08f * PistolArmRotation)));
+            if (pistolAim.Y != 0)
+                pistolAim.Normalize();
 
-            pistolFlashLoc = new Vector2(location.X + 256 + vector.X * 130, location.Y + 238 + vector.Y * 130);
+            pistolFlashLoc = new Vector2(location.X + 256 + pistolAim.X * 130, location.Y + 238 + pistolAim.Y * 130);
 
             pistolFlashLoc += moveDirection * currentMoveSpeed;
             base.Move();
@@ -409,12 +409,12 @@ namespace SaveAmerica
         {
             if (updatesSincePistolShot >= PistolCoolDown)
             {
-                Vector2 vector = new Vector2(1, (float)Math.Tan(PistolArmRotation));
-                if (vector.Y != 0)
-                    vector.Normalize();
+                Vector2 pistolAim = new Vector2(1, (float)Math.Tan(PistolArmRotation));
+                if (pistolAim.Y != 0)
+                    pistolAim.Normalize();
 
-                Vector2 loc = new Vector2(location.X + 254 + vector.X * 110, location.Y + 204 + vector.Y * 110); 
-                Bullet = new bullet(loc, vector, 12, 5, true);
+                Vector2 loc = new Vector2(location.X + 254 + pistolAim.X * 110, location.Y + 204 + pistolAim.Y * 110); 
+                Bullet = new bullet(loc, pistolAim, 12, 5, true);
 
                 AddBullet = true;
                 pistolFlashUpdates = 0;

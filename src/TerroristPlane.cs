@@ -171,8 +171,8 @@ namespace SaveAmerica
             {
                 // A new Random per call seeds from the clock; the next phase lasts 600 to 899
                 // updates.
-                Random num = new Random();
-                UpdatesPerBehaviorChange = num.Next(600, 900);
+                Random random = new Random();
+                UpdatesPerBehaviorChange = random.Next(600, 900);
                 UpdatesSinceBehaviorChange = 0;
                 switch (currentBehavior)
                 {
