@@ -71,23 +71,23 @@ namespace SaveAmerica
 
             // Counts the unlock flags one by one. The "/ 14" total below must match the number of
             // checks here, so add or remove both together.
-            int num = 0;
-            if (CurrentGameInfo.AdamanUnlocked) { num++; }
-            if (CurrentGameInfo.AmmoUnlocked) { num++; }
-            if (CurrentGameInfo.BootsUnlocked) { num++; }
-            if (CurrentGameInfo.CigarUnlocked) { num++; }
-            if (CurrentGameInfo.GirlUnlocked) { num++; }
-            if (CurrentGameInfo.GlassesUnlocked) { num++; }
-            if (CurrentGameInfo.HeadsetUnlocked) { num++; }
-            if (CurrentGameInfo.JetUnlocked) { num++; }
-            if (CurrentGameInfo.NavUnlocked) { num++; }
-            if (CurrentGameInfo.NobelUnlocked) { num++; }
-            if (CurrentGameInfo.PhoneUnlocked) { num++; }
-            if (CurrentGameInfo.PistolUnlocked) { num++; }
-            if (CurrentGameInfo.SwordUnlocked) { num++; }
-            if (CurrentGameInfo.WeaponsUnlocked) { num++; }
+            int unlockedCount = 0;
+            if (CurrentGameInfo.AdamanUnlocked) { unlockedCount++; }
+            if (CurrentGameInfo.AmmoUnlocked) { unlockedCount++; }
+            if (CurrentGameInfo.BootsUnlocked) { unlockedCount++; }
+            if (CurrentGameInfo.CigarUnlocked) { unlockedCount++; }
+            if (CurrentGameInfo.GirlUnlocked) { unlockedCount++; }
+            if (CurrentGameInfo.GlassesUnlocked) { unlockedCount++; }
+            if (CurrentGameInfo.HeadsetUnlocked) { unlockedCount++; }
+            if (CurrentGameInfo.JetUnlocked) { unlockedCount++; }
+            if (CurrentGameInfo.NavUnlocked) { unlockedCount++; }
+            if (CurrentGameInfo.NobelUnlocked) { unlockedCount++; }
+            if (CurrentGameInfo.PhoneUnlocked) { unlockedCount++; }
+            if (CurrentGameInfo.PistolUnlocked) { unlockedCount++; }
+            if (CurrentGameInfo.SwordUnlocked) { unlockedCount++; }
+            if (CurrentGameInfo.WeaponsUnlocked) { unlockedCount++; }
 
-            achieves = num.ToString() + " / 14";
+            achieves = unlockedCount.ToString() + " / 14";
 
             // Clearing PopUpState is the only way this screen closes itself. It relies on whatever
             // owns the popup to stop drawing it.

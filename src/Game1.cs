@@ -432,17 +432,15 @@ namespace SaveAmerica
                 {
                     using (Stream s = container.OpenFile("SaveAmerica", FileMode.Open))
                     {
-                        using (XmlReader xw = XmlReader.Create(s))
+                        using (XmlReader xr = XmlReader.Create(s))
                         {
-                            xw.ReadStartElement("Achievements");
+                            xr.ReadStartElement("Achievements");
 
                             XmlSerializer xmlSerH = new XmlSerializer(typeof(PresidentJohnAmericaSave));
 
-                            PresidentJohnAmericaSave temp = xmlSerH.Deserialize(xw) as PresidentJohnAmericaSave;
+                            Achievements = xmlSerH.Deserialize(xr) as PresidentJohnAmericaSave;
 
-                            Achievements = temp;
-
-                            xw.ReadEndElement();
+                            xr.ReadEndElement();
                             UpdateLoadedInformation();
                         }
                     }

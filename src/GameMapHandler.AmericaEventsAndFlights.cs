@@ -243,11 +243,11 @@ namespace SaveAmerica
              }
              // A fresh Random is made on each call. The draws below are only used on the call
              // where the counter is 0 or a crisis starts.
-             Random eventglob = new Random();
+             Random random = new Random();
              // The delay is only drawn when the counter is 0. That happens at the first call and
              // again after each crisis ends, because the counter is reset there.
              if (UpdateEventsCounter == 0)
-                 NextEvent = eventglob.Next(300, 400);
+                 NextEvent = random.Next(300, 400);
              UpdateEventsCounter += 1;
              // The counter must hit NextEvent exactly. If a crisis is still going at that moment,
              // the counter runs past it, and no new crisis starts until the running one ends and
@@ -258,8 +258,8 @@ namespace SaveAmerica
                  // The type is 1 to 3 and the country is 1 to 14. Both must stay unchanged until
                  // the crisis ends, because the ending code uses them to subtract the same 1.5
                  // from the same field.
-                 EventType = eventglob.Next(1, 4);
-                 EventCountry = eventglob.Next(1, 15);
+                 EventType = random.Next(1, 4);
+                 EventCountry = random.Next(1, 15);
  
                  if (EventType == 1)
                  {

@@ -506,12 +506,11 @@ namespace SaveAmerica
 
             while (destroyParachutes.Count > 0)
             {                
-                int _currentParachute = destroyParachutes.Dequeue();
                 // Indices were queued in descending order, because the loop above walks from the
                 // end, so each RemoveAt shifts only entries already removed or never queued.
                 // Dequeuing in any other order, or queuing ascending, would remove the wrong
                 // parachute or throw ArgumentOutOfRangeException.
-                parachutes.RemoveAt(_currentParachute);
+                parachutes.RemoveAt(destroyParachutes.Dequeue());
             }
             #endregion
 

@@ -410,11 +410,11 @@ namespace SaveAmerica
                 updatesSinceChopperSound = 0;
 
                 //random number between 580 and 590...600 ish update cycles in a 10 second time frame
-                Random num = new Random();
+                Random random = new Random();
                 // Next's upper bound is exclusive, so the gap is 580 to 589 updates, about 10
                 // seconds at 60 updates per second. A new Random is seeded from the clock on each
                 // call.
-                updatesUntilNextChopperSound = num.Next(580, 590);
+                updatesUntilNextChopperSound = random.Next(580, 590);
             }
 
             if (PlayChopperSound == true)

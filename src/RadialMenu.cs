@@ -30,7 +30,7 @@ namespace SaveAmerica
         Animation radmenu;
         Texture2D[] JohnFace = new Texture2D[6];
         int whichFace=0;
-        int nmb = 0;
+        int cigarFaceOffset = 0;
 
         public RadialMenu()
         {
@@ -127,10 +127,10 @@ namespace SaveAmerica
             // face.
             if (radmenu.Texture == radmenuBuyFood || radmenu.Texture == radmenuBuyProduct || radmenu.Texture == radmenuBuyOil) Game1.drawTool.spriteBatch.Draw(buy, new Rectangle(435, 165, 400, 400), null, Color.White, 0, Vector2.Zero, SpriteEffects.None, 0.311f);
             if (radmenu.Texture == radmenuSellFood || radmenu.Texture == radmenuSellProduct || radmenu.Texture == radmenuSellOil) Game1.drawTool.spriteBatch.Draw(sell, new Rectangle(435, 165, 400, 400), null, Color.White, 0, Vector2.Zero, SpriteEffects.None, 0.311f);
-            if (CurrentGameInfo.CigarEnabled) nmb = 3;
-            else nmb = 0;
-            // whichFace is 0 to 2 and nmb is 0 or 3, so the index is always within the 6 faces.
-            Game1.drawTool.spriteBatch.Draw(JohnFace[whichFace+nmb], new Rectangle(470, 200, 300, 300), null, Color.White, 0, Vector2.Zero, SpriteEffects.None, 0.31f);
+            if (CurrentGameInfo.CigarEnabled) cigarFaceOffset = 3;
+            else cigarFaceOffset = 0;
+            // whichFace is 0 to 2 and cigarFaceOffset is 0 or 3, so the index is always within the 6 faces.
+            Game1.drawTool.spriteBatch.Draw(JohnFace[whichFace+cigarFaceOffset], new Rectangle(470, 200, 300, 300), null, Color.White, 0, Vector2.Zero, SpriteEffects.None, 0.31f);
         }
     }
 }
